@@ -71,9 +71,9 @@ public class UINController : MonoBehaviour {
             gamePaused.SetActive(true);
 			// These buttons must be active in the pause panel when Find runs, since Find skips
 			// inactive objects; the chosen scheme's button is made non-interactable.
-			GameObject.Find("Buttons").GetComponent<Button>().interactable = GamePlayValues.isButtonsConrtol;
-			GameObject.Find("Steering").GetComponent<Button>().interactable = GamePlayValues.isSteeringConrtol;
-			GameObject.Find("Accelerometer").GetComponent<Button>().interactable = GamePlayValues.isAccelerometerConrtol;
+			GameObject.Find("Buttons").GetComponent<Button>().interactable = !GamePlayValues.isButtonsConrtol;
+			GameObject.Find("Steering").GetComponent<Button>().interactable = !GamePlayValues.isSteeringConrtol;
+			GameObject.Find("Accelerometer").GetComponent<Button>().interactable = !GamePlayValues.isAccelerometerConrtol;
 
         }
         else if(GamePlayValues.islevelCompleted && !isMessageShown)
