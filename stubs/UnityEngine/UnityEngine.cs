@@ -89,7 +89,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public string name { get { return gameObject.name; } }
         public Collider collider { get { return gameObject.collider; } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public T[] GetComponents<T>() where T : Component { return gameObject.GetComponents<T>(); }
@@ -290,7 +289,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Vector3 point;
     }
 
     public static class Physics
@@ -313,7 +311,7 @@ namespace UnityEngine
                         || !Slab(origin.z, dir.z, min.z, max.z, ref near, ref far)
                         || near == 0f || near >= hitInfo.distance)
                         continue;
-                    hitInfo = new RaycastHit { collider = c, distance = near, point = origin + dir * near };
+                    hitInfo = new RaycastHit { collider = c, distance = near };
                 }
             return hitInfo.collider != null;
         }
