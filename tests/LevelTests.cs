@@ -30,7 +30,7 @@ public class LevelTests : Host
         CrimminalScript cs = criminal.gameObject.AddComponent<CrimminalScript>();
         cs.hm = run;
         cs.tg = tg;
-        cs.dog = completion.dog = dog;
+        cs.dog = dog;
         completion.cs = cs;
         TimerController timer = Make<TimerController>("Timer");
         timer.timerText = Make<Text>("TimerText");
