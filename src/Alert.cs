@@ -6,6 +6,7 @@ public class Alert : MonoBehaviour {
     public Text AlertText;
     public Dog dog;
     public TargetdBagSCript tg;
+    private bool isPrinting;
 	// Use this for initialization
 	void Start () {
 	
@@ -17,13 +18,14 @@ public class Alert : MonoBehaviour {
 	}
 
     /// <summary>
-    /// OnTriggerStay runs every physics step, so a new two-second alert coroutine starts each step
-    /// until isSniffed is cleared.
+    /// OnTriggerStay runs every physics step; one two-second alert coroutine runs at a time while
+    /// isSniffed holds.
     /// </summary>
     void OnTriggerStay(Collider collider)
     {
-        if (collider.gameObject.tag == "Dog" && dog.isSniffed)
+        if (collider.gameObject.tag == "Dog" && dog.isSniffed && !isPrinting)
         {
+            isPrinting = true;
             StartCoroutine(Startprinting());
         }
     }
@@ -35,6 +37,7 @@ public class Alert : MonoBehaviour {
         AlertText.gameObject.SetActive(false);
         tg.isBagCaptured = true;
         dog.isSniffed = false;
+        isPrinting = false;
         
     }
 }

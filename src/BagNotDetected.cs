@@ -5,6 +5,7 @@ public class BagNotDetected : MonoBehaviour {
 
     public Text BagNotFound;
     public Dog dog;
+    private bool isPrinting;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,13 +17,14 @@ public class BagNotDetected : MonoBehaviour {
 	}
 
     /// <summary>
-    /// A coroutine starts each physics step while the dog stays and isSniffed holds; each waits 1
-    /// s, then shows the message for 2 s.
+    /// While the dog stays and isSniffed holds, one coroutine at a time waits 1 s, then shows the
+    /// message for 2 s.
     /// </summary>
     void OnTriggerStay(Collider collider)
     {
-        if (collider.gameObject.tag == "Dog" && dog.isSniffed)
+        if (collider.gameObject.tag == "Dog" && dog.isSniffed && !isPrinting)
         {
+            isPrinting = true;
             StartCoroutine(Wait());
         }
     }
@@ -33,6 +35,7 @@ public class BagNotDetected : MonoBehaviour {
         yield return new WaitForSeconds(2f);
         BagNotFound.gameObject.SetActive(false);
         dog.isSniffed = false;
+        isPrinting = false;
     }
 
 

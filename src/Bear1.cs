@@ -91,6 +91,7 @@ public class Bear1 : MonoBehaviour
         // down.
         moveDirection.y -= 13 * Time.deltaTime;
         character.Move(moveDirection * Time.deltaTime);
+        if (character.isGrounded) moveDirection.y = 0f;
     }
 
 }

@@ -104,6 +104,7 @@ public class Dog : MonoBehaviour {
         transform.Rotate(0.0f, moveJoystick.GetPosition().x, 0.0f);
         moveDirection.y -= 13 * Time.deltaTime;
         character.Move(moveDirection * Time.deltaTime);
+        if (character.isGrounded) moveDirection.y = 0f;
         // finalSpeed is recomputed from speed at the top, so these values act next frame: a
         // sideways push beyond 0.5 gives speed 2, otherwise 6.
         if (moveJoystick.GetPosition().x > 0.5f)
@@ -189,11 +190,12 @@ public class Dog : MonoBehaviour {
 
     /// <summary>
     /// Sniff only resets the animator flag after 2 s; isSniffed is cleared by SniffCalled or the
-    /// bag, alert and criminal scripts.
+    /// bag, alert and criminal scripts. The clears left from an earlier sniff are stopped.
     /// </summary>
     public void SniffBtnClick()
     {
         anim.SetBool("isSniff", true);
+        StopCoroutine("SniffCalled");
         StartCoroutine("Sniff");
         isSniffed = true;
     }

@@ -16,10 +16,9 @@ public class UIMainMenu : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // GetKey fires every frame while Escape is held, so this repeats the ad call and panel
-            // swap each frame.
+            // GetKeyDown fires once per press, so a held Escape asks for one ad and one panel swap.
             AdsManager.showHeyzapIntrestitial();
             gamePanel.SetActive(false);
             exitPanel.SetActive(true);

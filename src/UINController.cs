@@ -132,7 +132,9 @@ public class UINController : MonoBehaviour {
         levelFailed.SetActive(false);
         levelCompleted.SetActive(false);
         gamePlay.SetActive(true);
-        // Reloads the current scene; the panel changes above are discarded along with it.
+        // Reloads the current scene; the panel changes above are discarded along with it. The
+        // saved level goes back to this one, as a win may have advanced it.
+        PlayerPrefs.SetInt("levelNumber", levelNo);
         Application.LoadLevel(Application.loadedLevel);
     }
     public void OnResumeClick()
@@ -227,6 +229,7 @@ public class UINController : MonoBehaviour {
     }
     public void OnRespawnClick()
     {
+        PlayerPrefs.SetInt("levelNumber", levelNo);
         Application.LoadLevel(Application.loadedLevel);
     }
     public void OnRaceClickDown()

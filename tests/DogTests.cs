@@ -44,6 +44,10 @@ public class DogTests : Host
         Assert.True(dog.isSniffed);
         Run(1f);
         Assert.False(dog.isSniffed);
+        dog.SniffBtnClick();
+        Run(0.2f);
+        Assert.True(dog.isSniffed);
+        Run(1f);
 
         Animation model = dog.BearObject.animation;
         Assert.True(dog.CheckRaycasting());

@@ -11,6 +11,16 @@ public class LevelTests : Host
         return text;
     }
 
+    /// <summary>The dog stays in the trigger: a stay message each frame.</summary>
+    static void Stay(GameObject trigger, Dog dog, float seconds)
+    {
+        for (int i = 0; i < System.Math.Round(seconds / 0.1f); i++)
+        {
+            trigger.SendMessage("OnTriggerStay", dog.collider);
+            Run(0.1f);
+        }
+    }
+
     [Fact]
     public void SniffedBagLetsTheCriminalRunAndTheJumpCatchesHim()
     {
@@ -41,16 +51,19 @@ public class LevelTests : Host
 
         dog.SniffBtnClick();
         bag.SendMessage("OnTriggerEnter", dog.collider);
-        bag.SendMessage("OnTriggerStay", dog.collider);
+        Stay(bag, dog, 0.1f);
         Assert.True(alert.AlertText.gameObject.activeSelf);
-        Run(1.4f);
+        Stay(bag, dog, 1.3f);
         Assert.False(run.enabled);
-        Run(0.2f);
+        Stay(bag, dog, 0.2f);
         Assert.True(run.enabled && timer.gameObject.activeSelf && cs.isLevelCompleted);
-        Run(1.1f);
+        Stay(bag, dog, 1.1f);
         Assert.False(alert.AlertText.gameObject.activeSelf);
         Assert.True(criminal.transform.position.z > 4f);
         Assert.Equal("29 Seconds Remaining!", timer.timerText.text);
+        dog.SniffBtnClick();
+        Stay(bag, dog, 0.1f);
+        Assert.True(dog.isSniffed);
 
         dog.JumpButton_Click();
         dog.gameObject.SendMessage("OnCollisionEnter", new Collision(criminal));
@@ -71,11 +84,13 @@ public class LevelTests : Host
         Run(0.5f);
         Assert.False(wrong.BagNotFound.gameObject.activeSelf);
         dog.SniffBtnClick();
-        wrong.gameObject.SendMessage("OnTriggerStay", dog.collider);
-        Run(1f);
+        Stay(wrong.gameObject, dog, 1f);
         Assert.True(wrong.BagNotFound.gameObject.activeSelf);
-        Run(2f);
+        Stay(wrong.gameObject, dog, 2f);
         Assert.False(wrong.BagNotFound.gameObject.activeSelf);
+        dog.SniffBtnClick();
+        Stay(wrong.gameObject, dog, 0.3f);
+        Assert.True(dog.isSniffed);
 
         LevelFailed exit = Make<LevelFailed>("Exit");
         exit.gameObject.SendMessage("OnTriggerEnter", dog.collider);

@@ -66,6 +66,11 @@ public class UINControllerTests : Host
         Assert.Equal("1500", ui.completedScoreText.text);
         Assert.Equal(level + 1, PlayerPrefs.GetInt("levelNumber"));
         Assert.Equal(unlockedAfter, PlayerPrefs.GetInt("unlockedLevels"));
+        ui.OnRestartClick();
+        ui = Hud();
+        GamePlayValues.islevelCompleted = true;
+        Run(0.1f);
+        Assert.Equal(level + 1, PlayerPrefs.GetInt("levelNumber"));
         ui.OnNextClick();
         Assert.Equal("LoadLevel Level" + (level + 1), LastCall());
         Assert.Equal(1f, Time.timeScale);

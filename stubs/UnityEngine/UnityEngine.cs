@@ -111,7 +111,13 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            StartCoroutine((IEnumerator)Method(methodName).Invoke(this, null));
+            PlayerLoop.Advance(new PlayerLoop.Routine { owner = this, name = methodName, body = (IEnumerator)Method(methodName).Invoke(this, null) });
+        }
+
+        /// <summary>Stops this script's coroutines that were started by the method's name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            PlayerLoop.routines.RemoveAll(r => r.owner == this && r.name == methodName);
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -140,10 +146,10 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerLoop
     {
-        internal class Routine { public MonoBehaviour owner; public IEnumerator body; public double resumeAt; }
+        internal class Routine { public MonoBehaviour owner; public string name; public IEnumerator body; public double resumeAt; }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        static readonly List<Routine> routines = new List<Routine>();
+        internal static readonly List<Routine> routines = new List<Routine>();
         static double time;
 
         /// <summary>Ends the scene: its objects and their coroutines are gone.</summary>
@@ -171,6 +177,7 @@ namespace UnityEngine
                     Advance(r);
                 }
             RunScripts(b => Call(b, "LateUpdate"));
+            Input.lastFrameKeys = new HashSet<KeyCode>(Input.heldKeys);
         }
 
         static void RunScripts(Action<MonoBehaviour> run)
@@ -268,12 +275,16 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
+        /// <summary>Whether the last move ended on the ground.</summary>
+        public bool isGrounded { get; private set; }
+
         public void SimpleMove(Vector3 speed) { Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime); }
 
         public void Move(Vector3 motion)
         {
             Vector3 p = transform.position + motion;
-            if (p.y < 0f && transform.position.y >= 0f) p.y = 0f;
+            isGrounded = p.y <= 0f && transform.position.y >= 0f;
+            if (isGrounded) p.y = 0f;
             transform.position = p;
         }
     }
@@ -398,7 +409,9 @@ namespace UnityEngine
         public static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
         /// <summary>The device's tilt, set by the host.</summary>
         public static Vector3 acceleration;
-        public static bool GetKey(KeyCode key) { return heldKeys.Contains(key); }
+        /// <summary>Keys held when the last frame ended.</summary>
+        internal static HashSet<KeyCode> lastFrameKeys = new HashSet<KeyCode>();
+        public static bool GetKeyDown(KeyCode key) { return heldKeys.Contains(key) && !lastFrameKeys.Contains(key); }
     }
 
     public static class PlayerPrefs
