@@ -40,11 +40,14 @@ public abstract class Host
         return new GameObject(name) { tag = tag }.AddComponent<T>();
     }
 
-    /// <summary>Runs frames of 0.1 s for the given seconds.</summary>
-    protected static void Run(float seconds)
+    /// <summary>Runs frames of 0.1 s for the given seconds, doing eachFrame before each one.</summary>
+    protected static void Run(float seconds, Action eachFrame = null)
     {
         for (int i = 0; i < Math.Round(seconds / 0.1f); i++)
+        {
+            if (eachFrame != null) eachFrame();
             PlayerLoop.Frame(0.1f);
+        }
     }
 
     protected static void Near(Vector3 expected, Vector3 actual)

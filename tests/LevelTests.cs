@@ -14,11 +14,7 @@ public class LevelTests : Host
     /// <summary>The dog stays in the trigger: a stay message each frame.</summary>
     static void Stay(GameObject trigger, Dog dog, float seconds)
     {
-        for (int i = 0; i < System.Math.Round(seconds / 0.1f); i++)
-        {
-            trigger.SendMessage("OnTriggerStay", dog.collider);
-            Run(0.1f);
-        }
+        Run(seconds, () => trigger.SendMessage("OnTriggerStay", dog.collider));
     }
 
     [Fact]
