@@ -143,9 +143,9 @@ public class Dog : MonoBehaviour {
     /// </summary>
     public bool CheckRaycasting()
     {
-        Vector3 forward = new Vector3(transform.position.x, transform.position.y + .45f, transform.position.z);
+        Vector3 origin = new Vector3(transform.position.x, transform.position.y + .45f, transform.position.z);
 
-        if (Physics.Raycast(forward, transform.TransformDirection(Vector3.down), out hit, 2.5f))
+        if (Physics.Raycast(origin, transform.TransformDirection(Vector3.down), out hit, 2.5f))
         {
             if (isRun)
             {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class PlaneController : MonoBehaviour {
     public AudioSource[] Audio;
     public Scrollbar s;
-    private float x;
+    private float speed;
     public float minimum;
     public GameObject Train;
     public float maximum = 25F;
@@ -27,17 +27,17 @@ public class PlaneController : MonoBehaviour {
             Audio[1].enabled = true;
         }
         Audio = GetComponents<AudioSource>();
-        if (x < s.value)
+        if (speed < s.value)
         {
-            // x eases toward 1 at a slider-scaled rate, e.g. x 0, slider 0.5, deltaTime 0.02 gives
-            // 0.01.
-            x = Mathf.Lerp(x, 1, s.value * Time.deltaTime * 1f);
+            // speed eases toward 1 at a slider-scaled rate, e.g. speed 0, slider 0.5, deltaTime
+            // 0.02 gives 0.01.
+            speed = Mathf.Lerp(speed, 1, s.value * Time.deltaTime * 1f);
         }
         else
         {
-            x = Mathf.Lerp(x, 0, Time.deltaTime * 1f);
+            speed = Mathf.Lerp(speed, 0, Time.deltaTime * 1f);
         }
-        // x is distance per frame.
-        Train.gameObject.transform.Translate(new Vector3(0, 0, x));
+        // speed is distance per frame.
+        Train.gameObject.transform.Translate(new Vector3(0, 0, speed));
     }
 }
